@@ -36,7 +36,7 @@ public class JobTests
 		Assert.Equal ("✔", Label ());
 		Assert.False (button.GetComponent<Button> ().enabled || AdsManager.isAdAvailable);
 		Assert.Null (GameObject.Find ("AdPanel"));
-		Assert.Equal ($"AvailableHints=1\nLastTimeVideo={GameManager.AA.LastTimeVideo}\n",
+		Assert.Equal (FormattableString.Invariant ($"AvailableHints=1\nLastTimeVideo={GameManager.AA.LastTimeVideo}\n"),
 			File.ReadAllText (Path.Combine (Application.persistentDataPath, "progress.txt")));
 		GameManager.AA.LastTimeVideo = DateTime.Now.toEpochTime () - 86390;
 		Assert.Equal ("✔", Label ());
