@@ -49,7 +49,9 @@ public class AdsManager : MonoBehaviour
 	void OnVideoFinished (bool ad_was_shown)
 	{
 		Debug.Log("On AdColony Video Finished");
-		AddFreeHint();
+		if (ad_was_shown) {
+			AddFreeHint();
+		}
 	}
 
 	void OnV4VCResult(bool success, string name, int amount) {
@@ -66,7 +68,9 @@ public class AdsManager : MonoBehaviour
 		if (Advertisement.IsReady ()) {
 			ShowOptions options = new ShowOptions();
 			options.resultCallback = result => {
-				this.AddFreeHint ();
+				if (result == ShowResult.Finished) {
+					this.AddFreeHint ();
+				}
 			};
 
 			Advertisement.Show (null, options);

@@ -1,10 +1,10 @@
 // Stand-in for the Unity Ads service: it plays no video. One is ready while ready, which the
-// example and the tests set, is true.
+// example and the tests set, is true; it ends with result, Finished unless a test sets it.
 using System;
 
 namespace UnityEngine.Advertisements
 {
-	public enum ShowResult { Finished }
+	public enum ShowResult { Failed, Skipped, Finished }
 
 	public class ShowOptions
 	{
@@ -14,6 +14,7 @@ namespace UnityEngine.Advertisements
 	public static class Advertisement
 	{
 		public static bool isInitialized, ready;
+		public static ShowResult result = ShowResult.Finished;
 
 		public static void Initialize (string gameId)
 		{
@@ -28,7 +29,7 @@ namespace UnityEngine.Advertisements
 		public static void Show (string placementId, ShowOptions options)
 		{
 			Debug.Log ("Unity Ads: video shown");
-			options.resultCallback (ShowResult.Finished);
+			options.resultCallback (result);
 		}
 	}
 }

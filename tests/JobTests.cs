@@ -31,7 +31,10 @@ public class JobTests
 	{
 		Assert.Equal ("N/A", Label ());
 		Advertisement.ready = true;
+		Advertisement.result = ShowResult.Skipped;
+		button.GetComponent<Button> ().onClick.Invoke ();
 		Assert.Equal ("OK", Label ());
+		Advertisement.result = ShowResult.Finished;
 		button.GetComponent<Button> ().onClick.Invoke ();
 		Assert.Equal ("✔", Label ());
 		Assert.False (button.GetComponent<Button> ().enabled || AdsManager.isAdAvailable);
@@ -48,6 +51,7 @@ public class JobTests
 	public void AdColonyVideoGivesAHintWhenUnityAdsHasNone ()
 	{
 		AdColony.videoAvailable = true;
+		AdColony.OnVideoFinished (false);
 		Assert.Equal ("OK", Label ());
 		button.GetComponent<Button> ().onClick.Invoke ();
 		Assert.Equal (1, GameManager.AA.AvailableHints);
