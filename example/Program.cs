@@ -20,7 +20,7 @@ var button = GameObject.Find ("HintButton").GetComponent<Button> ();
 void Show (string when)
 {
 	Engine.Frame (0.1f);
-	Console.WriteLine ($"{when}: {button.GetComponent<Text> ().text}, enabled {button.enabled}, hints {GameManager.AA.AvailableHints}");
+	Console.WriteLine ($"{when}: {button.GetComponent<Text> ().text}, enabled {button.enabled}, hints {GameManager.instance.AvailableHints}");
 }
 Show ("No video");
 Advertisement.ready = true;
@@ -28,7 +28,7 @@ Show ("Unity Ads has one");
 button.onClick.Invoke ();
 Show ("After the click");
 Console.Write (File.ReadAllText (Path.Combine (Application.persistentDataPath, "progress.txt")));
-GameManager.AA.LastTimeVideo -= 86401;
+GameManager.instance.LastTimeVideo -= 86401;
 Advertisement.ready = false;
 AdColony.videoAvailable = true;
 Show ("A day later, AdColony has one");
@@ -45,22 +45,22 @@ Engine.Frame (0.1f);
 Console.WriteLine ("Back in the pool: " + (GameObject.Find ("OneShot") == null));
 AudioManager._Play2D ("Star");
 Console.WriteLine ("Reused: " + (GameObject.Find ("OneShot") == pooled));
-GameManager.AA.SfxOnOff = false;
+GameManager.instance.SfxOnOff = false;
 Engine.Frame (0.1f);
 Console.WriteLine ("Sound off: AudioListener.volume " + AudioListener.volume);
 AudioManager.Play2D ("Click");
-GameManager.AA.SfxOnOff = true;
+GameManager.instance.SfxOnOff = true;
 
 Console.WriteLine ("== Close-up: the heroes meet");
-GameManager.AA.TheyMet = true;
+GameManager.instance.TheyMet = true;
 float time = 0;
-for (; !GameManager.AA.ShowWin; time += 0.1f)
+for (; !GameManager.instance.ShowWin; time += 0.1f)
 	Engine.Frame (0.1f);
 Console.WriteLine ($"ShowWin after {time:F1} s, camera at {camera.position}");
 Engine.Frame (0.1f);
 
 Console.WriteLine ("== Level 1: a zero CamPosition, the camera near Nino");
-GameManager.AA.ShowWin = false;
+GameManager.instance.ShowWin = false;
 Scenes.Level (1, new Vector3 (5, 3, 0));
-Console.WriteLine ("Camera kept at " + GameObject.Find ("Camera").transform.position + ", ShowWin " + GameManager.AA.ShowWin);
+Console.WriteLine ("Camera kept at " + GameObject.Find ("Camera").transform.position + ", ShowWin " + GameManager.instance.ShowWin);
 GameObject.Find ("AudioManager").SendMessage ("StopBGM");

@@ -22,7 +22,7 @@ public static class Scenes
 	// A level scene, at index 3, for the level that the player picked.
 	public static void Level (int levelID, Vector3 camera)
 	{
-		GameManager.AA.CurrentLevelID = levelID;
+		GameManager.instance.CurrentLevelID = levelID;
 		Engine.LoadScene (3, "Level" + levelID, () => {
 			new GameObject ("Nino").transform.position = new Vector3 (3.3f, 0, 2);
 			new GameObject ("TileManager").AddComponent<TileManager> ();

@@ -94,8 +94,8 @@ public class AdsManager : MonoBehaviour
 
 		// This timestamp starts the lock that Update checks. It is saved together with the extra
 		// hint so both persist.
-		GameManager.AA.LastTimeVideo = DateTime.Now.toEpochTime ();
-		GameManager.AA.AvailableHints += 1;
+		GameManager.instance.LastTimeVideo = DateTime.Now.toEpochTime ();
+		GameManager.instance.AvailableHints += 1;
 		DataManager.Save ();
 	}
 
@@ -103,7 +103,7 @@ public class AdsManager : MonoBehaviour
 	{
 		// The lock comes first, so the button stays disabled for videoAdInterval seconds after a
 		// reward even if an ad is ready. For example, a reward at epoch 1000 locks it until 87400.
-		if (GameManager.AA.LastTimeVideo + videoAdInterval > DateTime.Now.toEpochTime ()) {
+		if (GameManager.instance.LastTimeVideo + videoAdInterval > DateTime.Now.toEpochTime ()) {
 			if (label != null) {
 				button.GetComponentInChildren<Text> ().text = "✔";
 				button.GetComponent<Button> ().enabled = false;

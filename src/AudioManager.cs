@@ -77,7 +77,7 @@ public class AudioManager : MonoBehaviour {
 		else if (level==2)
 			_clip = null;
 		else if (level>=3){
-			switch (GameManager.AA.Stages[GameManager.AA.CurrentStageID].IdWorld) {
+			switch (GameManager.instance.Stages[GameManager.instance.CurrentStageID].IdWorld) {
 			case 1:
 				_clip = audios.level1;
 				break;
@@ -115,7 +115,7 @@ public class AudioManager : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		if (GameManager.AA.SfxOnOff) {
+		if (GameManager.instance.SfxOnOff) {
 			// The sound toggle mutes the listener, so music is silenced as well as effects.
 			AudioListener.volume = 1;
 		} else {
@@ -125,7 +125,7 @@ public class AudioManager : MonoBehaviour {
 		// In scenes whose name contains "Level", music stops as soon as the win or game-over flag
 		// is set. It is rechecked every frame.
 		if (UnityEngine.SceneManagement.SceneManager.GetActiveScene ().name.Contains ("Level")) {
-			if (GameManager.AA.ShowWin || GameManager.AA.IsGameOver) {
+			if (GameManager.instance.ShowWin || GameManager.instance.IsGameOver) {
 				_audio.Stop ();
 			}
 		}
@@ -163,7 +163,7 @@ public class AudioManager : MonoBehaviour {
 	/// the old clip on _audio2 and restarts it.
 	/// </summary>
 	public static void PlayLoop2D(string clip){
-		if (!GameManager.AA.SfxOnOff) {
+		if (!GameManager.instance.SfxOnOff) {
 			return;
 		}
 
@@ -197,7 +197,7 @@ public class AudioManager : MonoBehaviour {
 	/// sound is off or before Start has run.
 	/// </summary>
 	public static void Play2D(string clip){
-		if (!GameManager.AA.SfxOnOff) {
+		if (!GameManager.instance.SfxOnOff) {
 			return;
 		}
 

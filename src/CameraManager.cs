@@ -20,18 +20,18 @@ public class CameraManager : MonoBehaviour {
 		camOrgPos = transform.localPosition;
 
 		// A zero CamPosition means the level keeps the scene's camera position.
-		if (GameManager.AA.Levels [GameManager.AA.CurrentLevelID].CamPosition != Vector3.zero) {
-			transform.localPosition = GameManager.AA.Levels [GameManager.AA.CurrentLevelID].CamPosition;
+		if (GameManager.instance.Levels [GameManager.instance.CurrentLevelID].CamPosition != Vector3.zero) {
+			transform.localPosition = GameManager.instance.Levels [GameManager.instance.CurrentLevelID].CamPosition;
 		}
 	}
 
 	// Update is called once per frame
 	void Update () {
-	    if (GameManager.AA.TheyMet) {
+	    if (GameManager.instance.TheyMet) {
 		    var distance = Vector3.Distance(TileManager.nino.position,transform.position);
             if (distance <= minDistance)
             {
-                GameManager.AA.ShowWin = true;
+                GameManager.instance.ShowWin = true;
             }
             else
             {
@@ -68,6 +68,6 @@ public class CameraManager : MonoBehaviour {
 
     private void SetShowWin()
     {
-        GameManager.AA.ShowWin = true;
+        GameManager.instance.ShowWin = true;
     }
 }

@@ -7,6 +7,6 @@ public static class DataManager {
 	// Writes the progress that the ads change.
 	public static void Save () {
 		File.WriteAllText (Path.Combine (Application.persistentDataPath, "progress.txt"), FormattableString.Invariant (
-			$"AvailableHints={GameManager.AA.AvailableHints}\nLastTimeVideo={GameManager.AA.LastTimeVideo}\n"));
+			$"AvailableHints={GameManager.instance.AvailableHints}\nLastTimeVideo={GameManager.instance.LastTimeVideo}\n"));
 	}
 }

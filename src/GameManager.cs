@@ -3,7 +3,7 @@ using UnityEngine;
 public class GameManager : MonoBehaviour {
 
 	// The game's state, kept across scene loads; the scene fills Stages and Levels.
-	public static GameManager AA;
+	public static GameManager instance;
 
 	public Stage[] Stages;
 	public Level[] Levels;
@@ -30,7 +30,7 @@ public class GameManager : MonoBehaviour {
 	}
 
 	void Awake(){
-		AA = this;
+		instance = this;
 		DontDestroyOnLoad (this);
 	}
 }

@@ -39,11 +39,11 @@ public class JobTests
 		Assert.Equal ("✔", Label ());
 		Assert.False (button.GetComponent<Button> ().enabled || AdsManager.isAdAvailable);
 		Assert.Null (GameObject.Find ("AdPanel"));
-		Assert.Equal (FormattableString.Invariant ($"AvailableHints=1\nLastTimeVideo={GameManager.AA.LastTimeVideo}\n"),
+		Assert.Equal (FormattableString.Invariant ($"AvailableHints=1\nLastTimeVideo={GameManager.instance.LastTimeVideo}\n"),
 			File.ReadAllText (Path.Combine (Application.persistentDataPath, "progress.txt")));
-		GameManager.AA.LastTimeVideo = DateTime.Now.toEpochTime () - 86390;
+		GameManager.instance.LastTimeVideo = DateTime.Now.toEpochTime () - 86390;
 		Assert.Equal ("✔", Label ());
-		GameManager.AA.LastTimeVideo -= 20;
+		GameManager.instance.LastTimeVideo -= 20;
 		Assert.Equal ("OK", Label ());
 	}
 
@@ -54,7 +54,7 @@ public class JobTests
 		AdColony.OnVideoFinished (false);
 		Assert.Equal ("OK", Label ());
 		button.GetComponent<Button> ().onClick.Invoke ();
-		Assert.Equal (1, GameManager.AA.AvailableHints);
+		Assert.Equal (1, GameManager.instance.AvailableHints);
 		Assert.Equal ("✔", Label ());
 	}
 
@@ -63,12 +63,12 @@ public class JobTests
 	{
 		var music = GameObject.Find ("AudioManager").GetComponent<AudioSource> ();
 		Assert.True (music.isPlaying && music.clip.name == "level3");
-		GameManager.AA.ShowWin = true;
+		GameManager.instance.ShowWin = true;
 		Engine.Frame (0.1f);
 		Assert.False (music.isPlaying);
 		Engine.LoadScene (1, "World", () => { });
 		Assert.True (music.isPlaying && music.clip.name == "world");
-		GameManager.AA.Stages[0].IdWorld = 7;
+		GameManager.instance.Stages[0].IdWorld = 7;
 		Engine.LoadScene (3, "Level0", () => { });
 		Assert.False (music.isPlaying);
 	}
@@ -81,7 +81,7 @@ public class JobTests
 		AudioManager.Play2D ("Click");
 		AudioManager.PlayLoop2D ("Sea");
 		AudioManager.StopLoop2D ();
-		GameManager.AA.SfxOnOff = false;
+		GameManager.instance.SfxOnOff = false;
 		Engine.Frame (0.1f);
 		AudioManager.Play2D ("Undo");
 		AudioManager.PlayLoop2D ("Sea");
@@ -106,22 +106,22 @@ public class JobTests
 	{
 		var camera = GameObject.Find ("Camera").transform;
 		Assert.True (camera.position == new Vector3 (9, 8, -6));
-		GameManager.AA.TheyMet = true;
+		GameManager.instance.TheyMet = true;
 		for (int frame = 0; frame < 50; frame++)
 			Engine.Frame (0.1f);
-		Assert.False (GameManager.AA.ShowWin);
+		Assert.False (GameManager.instance.ShowWin);
 		Engine.Frame (0.1f);
 		Engine.Frame (0.1f);
-		Assert.True (GameManager.AA.ShowWin);
+		Assert.True (GameManager.instance.ShowWin);
 		Assert.True (Vector3.Distance (camera.position, new Vector3 (8.5f, 6, -3)) < 0.001f);
 	}
 
 	[Fact]
 	public void CameraNearNinoShowsWinAtOnceAndAZeroCamPositionKeepsItsPlace ()
 	{
-		GameManager.AA.TheyMet = true;
+		GameManager.instance.TheyMet = true;
 		Scenes.Level (1, new Vector3 (5, 3, 0));
 		Assert.True (GameObject.Find ("Camera").transform.position == new Vector3 (5, 3, 0));
-		Assert.True (GameManager.AA.ShowWin);
+		Assert.True (GameManager.instance.ShowWin);
 	}
 }
