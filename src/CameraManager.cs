@@ -56,9 +56,7 @@ public class CameraManager : MonoBehaviour {
         var ht = new Hashtable();
         // The end point shifts against nino's offset from x 2.3, z 1. For example, nino at x 3.3,
         // z 2 gives (8.5, 6, -3).
-        Vector3[] array = {new Vector3(10.5f, 10, -7.5f) + dOffset, new Vector3(7.5f - offset,6,-4 - offset2),};
-        
-        ht["path"] = array;
+        ht["path"] = new Vector3[] {new Vector3(10.5f, 10, -7.5f) + dOffset, new Vector3(7.5f - offset,6,-4 - offset2),};
         ht["time"] = moveTime;
         // iTween calls this method by name on the object, so renaming SetShowWin breaks the win
         // screen.
